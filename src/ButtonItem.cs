@@ -48,6 +48,15 @@ public class ButtonItem : MonoBehaviour {
 		}
 	}
 
+	//Called by the engine when the tile is clicked
+	void OnMouseDown()
+	{
+		if (GameObject.Find ("MainScript").GetComponent<Game> ().IsBlocked (this))
+			ClickedBlocked ();
+		else
+			ClickedAllowed ();
+	}
+
 	//Select a tile that can be selected 
 	void ClickedAllowed()
 	{

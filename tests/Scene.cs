@@ -35,6 +35,27 @@ public abstract class SceneTest {
 		}
 	}
 
+	protected static Game Board(){
+		return new GameObject("MainScript").AddComponent<Game>();
+	}
+
+	protected static ButtonItem Tile(string name, int face, float x, float y, float z){
+		GameObject obj = new GameObject(name);
+		obj.AddComponent<Renderer>();
+		obj.transform.position = new Vector3(x, y, z);
+		ButtonItem tile = obj.AddComponent<ButtonItem>();
+		tile.Face = face;
+		return tile;
+	}
+
+	protected static void Click(params ButtonItem[] tiles){
+		foreach (ButtonItem tile in tiles) tile.gameObject.SendMessage("OnMouseDown");
+	}
+
+	protected static Color Tint(ButtonItem tile){
+		return tile.GetComponent<Renderer>().material.GetColor("_Color");
+	}
+
 	protected static LoaderScript LoadingScene(){
 		new GameObject("SoundFX").AddComponent<AudioSource>();
 		LoaderScript loader = new GameObject("Loader").AddComponent<LoaderScript>();
