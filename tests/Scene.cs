@@ -48,6 +48,15 @@ public abstract class SceneTest {
 		return tile;
 	}
 
+	/// <summary>
+	/// Three pairs of free tiles in a row, faces 0, 0, 1, 1, 2, 2.
+	/// </summary>
+	protected static ButtonItem[] Row(){
+		ButtonItem[] tiles = new ButtonItem[6];
+		for (int i = 0; i < 6; i++) tiles[i] = Tile("tile" + i, i / 2, 2 * i, 0, 0);
+		return tiles;
+	}
+
 	protected static void Click(params ButtonItem[] tiles){
 		foreach (ButtonItem tile in tiles) tile.gameObject.SendMessage("OnMouseDown");
 	}
