@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Values shared by every scene: the store's donation price and whether the game started from the
 /// loading screen.

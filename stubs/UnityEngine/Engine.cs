@@ -104,7 +104,7 @@ namespace UnityEngine {
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Component> fresh = new List<Component>();
 		private static List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
-		public static float time;
+		private static float time;
 
 		/// <summary>
 		/// Awake and OnEnable of new components, Start of those not started, Update, then the
