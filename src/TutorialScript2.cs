@@ -74,6 +74,7 @@ public class TutorialScript2 : TutorialScript {
 				this.TextOops.SetActive(true);
 			}else{
 				this.Text2.SetActive(false);
+				this.TextOops.SetActive(false);
 				this.Text3.SetActive(true);
 				this.step++;
 			}

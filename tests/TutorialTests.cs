@@ -81,6 +81,14 @@ public class TutorialTests : SceneTest {
 	}
 
 	[Fact]
+	public void TutorialTwoHidesOopsWhenADifferentPairFollowsTheProbePair(){
+		ButtonItem[] tiles = this.TutorialScene<TutorialScript2>(2);
+		Click(Tile("tutorial2_b", 9, 20, 0, 0), Tile("tutorial2_b", 9, 22, 0, 0), tiles[0], tiles[1]);
+		Assert.NotNull(GameObject.Find("TutorialText3"));
+		Assert.Null(GameObject.Find("TutorialTextOops"));
+	}
+
+	[Fact]
 	public void UndoRestoresTheLastPairUntilNoUndoIsLeft(){
 		PlayerPrefs.SetInt("UndoPlayerCounter", 1);
 		Game game = Board();
