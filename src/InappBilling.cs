@@ -60,9 +60,9 @@ public class InappBilling : MonoBehaviour {
 	{
 		if (inventory != null){
 
-			// If the returned inventory lacks this SKU, d is null and reading Price throws.
-			OnePF.SkuDetails d = inventory.GetSkuDetails("premium_donate_pack");
-			GlobalData.StorePrice = d.Price;
+			// If the returned inventory lacks this SKU, GetSkuDetails returns null and reading Price
+			// throws.
+			GlobalData.StorePrice = inventory.GetSkuDetails("premium_donate_pack").Price;
 		
 		}
 	}
